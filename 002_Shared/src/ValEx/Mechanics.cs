@@ -8,7 +8,6 @@ using Shared;
 using System;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.Rendering;
 
 namespace ValEx
 {
