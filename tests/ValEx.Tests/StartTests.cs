@@ -39,6 +39,8 @@ namespace ValEx.Tests
             File.WriteAllText(ConfigPath, text);
         }
 
+        private static string[] Items(string[] output) => output.Where(line => line.StartsWith("Item ")).ToArray();
+
         [Fact]
         public void PortalRangeIsTheMechanicsSettingSetBeforeAwake()
         {
@@ -50,6 +52,35 @@ namespace ValEx.Tests
             output = Start();
             Assert.Contains("[Info: Jotunn] Current Portal Range:  12", output);
             Assert.Contains("Portal activation range: 12", output);
+        }
+
+        [Fact]
+        public void GlassPiecesTakeTheirIconsFromEitherBundleAndGoWithTheGlassSwitch()
+        {
+            var pieces = Start().Where(line => line.StartsWith("Piece ")).ToArray();
+            Assert.Equal(41, pieces.Length);
+            Assert.All(pieces, piece => Assert.EndsWith(": Hammer, Glass, piece_workbench, 2 Glass_VE, icon found", piece));
+            Assert.Contains(pieces, piece => piece.StartsWith("Piece Glass Wall 4x2 from stone_wall_4x2:"));
+            Assert.Contains(pieces, piece => piece.StartsWith("Piece Glass Floor from wood_floor:"));
+
+            WriteConfig("[01_Materials]\nGlass = false\n");
+            var output = Start();
+            Assert.DoesNotContain(output, line => line.StartsWith("Piece "));
+            Assert.DoesNotContain(output, line => line.StartsWith("Item Glass_VE") || line.StartsWith("Item SlagGlass_VE"));
+        }
+
+        [Fact]
+        public void MaterialItemsComeWithTheirRecipesPerGroupSwitch()
+        {
+            var items = Items(Start());
+            Assert.Equal(29, items.Length);
+            Assert.Contains("Item Steel_VE from Iron: 1 at forge level 5 from 1 Titanium_VE, 2 IronScrap, 2 Resin", items);
+
+            WriteConfig("[01_Materials]\nCoins = false\n");
+            items = Items(Start());
+            Assert.Equal(20, items.Length);
+            Assert.DoesNotContain(items, item => item.StartsWith("Item Coins"));
+            Assert.Contains(items, item => item.StartsWith("Item Steel_VE "));
         }
     }
 }

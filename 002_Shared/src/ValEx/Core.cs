@@ -5,7 +5,7 @@ namespace ValEx
 {
     /// <summary>
     /// The core plugin that every ValEx module depends on. It holds the settings of all modules in
-    /// its own config file.
+    /// its own config file and the icon bundle in use.
     /// </summary>
     [BepInPlugin(PluginGUID, PluginName, PluginVersion)]
     [BepInDependency(Jotunn.Main.ModGuid)]
@@ -22,6 +22,7 @@ namespace ValEx
         private void Awake()
         {
             API.Config = Config;
+            API.Bundle.Load("zicons");
         }
     }
 }
