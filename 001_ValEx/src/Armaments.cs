@@ -6,8 +6,6 @@ using UnityEngine;
 using Jotunn.Managers;
 using Jotunn.Configs;
 using Jotunn.Entities;
-using Jotunn.Extensions;
-using UnityEngine.UI;
 
 namespace ValEx
 {

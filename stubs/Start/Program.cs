@@ -19,7 +19,7 @@ if (args.Length != 1)
 Directory.CreateDirectory(args[0]);
 Environment.CurrentDirectory = args[0];
 
-var plugins = new[] { typeof(Core), typeof(Materials) }
+var plugins = new[] { typeof(Core), typeof(Materials), typeof(Armaments) }
     .Select(t => t.Assembly).Distinct().SelectMany(a => a.GetTypes())
     .Where(t => t.GetCustomAttribute<BepInPlugin>() != null)
     .OrderBy(t => t.GetCustomAttribute<BepInPlugin>().GUID, StringComparer.Ordinal).ToList();

@@ -55,6 +55,27 @@ namespace ValEx.Tests
         }
 
         [Fact]
+        public void EachModuleCountsItselfOnceWithArmourAndWeaponsOff()
+        {
+            var output = Start();
+            Assert.DoesNotContain(output, line => line.EndsWith("no recipe"));
+            Assert.Contains("Core.ModuleCount: 3", output);
+        }
+
+        [Fact]
+        public void FirstStartWritesEveryModulesSettingsIntoTheCoresFile()
+        {
+            Start();
+            Assert.Equal(new[] { ConfigPath }, Directory.GetFiles(Path.GetDirectoryName(ConfigPath)));
+            var config = File.ReadAllText(ConfigPath);
+            foreach (var key in new[] { "Toggle ALL Armors On/Off", "Toggle ALL Weapons On/Off", "Enable Armors", "Enable Weapons" })
+                Assert.Contains($"{key} = false", config);
+            foreach (var key in new[] { "Essences", "Glass", "Metals", "Scales", "Coins" })
+                Assert.Contains($"{key} = true", config);
+            Assert.Contains("[-1_Mechanics]\nTeleport Range of Wooden Portals, in meters = 5", config.Replace("\r", ""));
+        }
+
+        [Fact]
         public void GlassPiecesTakeTheirIconsFromEitherBundleAndGoWithTheGlassSwitch()
         {
             var pieces = Start().Where(line => line.StartsWith("Piece ")).ToArray();
@@ -81,6 +102,31 @@ namespace ValEx.Tests
             Assert.Equal(20, items.Length);
             Assert.DoesNotContain(items, item => item.StartsWith("Item Coins"));
             Assert.Contains(items, item => item.StartsWith("Item Steel_VE "));
+        }
+
+        [Fact]
+        public void OneArmourPieceSwitchMakesExactlyThatPiece()
+        {
+            WriteConfig("[00_PreGen]\nEnable Armors = true\n[01_Wood]\nGenerate Armor Set = true\n[01_Wood.Helmet]\nGenerate Armor = true\n");
+            var output = Start();
+            Assert.Equal(new[] { "Item WoodHelmet_VE from HelmetLeather: no recipe" }, output.Where(line => line.EndsWith("no recipe")));
+            var config = File.ReadAllText(ConfigPath).Replace("\r", "");
+            foreach (var slot in new[] { "Belt", "Cape", "Chest", "Legs" })
+                Assert.Contains($"[01_Wood.{slot}]\nGenerate Armor = false", config);
+            Assert.DoesNotContain("[02_Stone.Helmet]", config);
+        }
+
+        [Fact]
+        public void ToggleAllMakesEveryArmourAndWeaponAndSavesTheirSwitches()
+        {
+            WriteConfig("[00_PreGen]\nEnable Armors = true\nToggle ALL Armors On/Off = true\nEnable Weapons = true\nToggle ALL Weapons On/Off = true\n");
+            var made = Start().Where(line => line.EndsWith("no recipe")).ToArray();
+            Assert.Equal(85 + 204, made.Length);
+            Assert.Contains("Item SteelSword_VE from SwordBlackmetal: no recipe", made);
+            Assert.Contains("Item FlamyrLegs_VE from ArmorPaddedGreaves: no recipe", made);
+            var config = File.ReadAllLines(ConfigPath);
+            Assert.Equal(85, config.Count(line => line == "Generate Armor = true"));
+            Assert.Equal(204, config.Count(line => line == "Generate Weapon Configs = true"));
         }
     }
 }

@@ -98,6 +98,32 @@ namespace ValEx
                     return piece;
                 }
             }
+
+            /// <summary>
+            /// An armour item named set + slot + module, copied from a stock item.
+            /// </summary>
+            public class Armor
+            {
+                public CustomItem WithConfigs(string set, string slot, string stockItem, string module, string setNumber, bool enabled)
+                {
+                    var item = new CustomItem(set + slot + module, stockItem);
+                    ItemManager.Instance.AddItem(item);
+                    return item;
+                }
+            }
+
+            /// <summary>
+            /// A weapon or tool item named set + slot + module, copied from a stock item.
+            /// </summary>
+            public class Weapon
+            {
+                public CustomItem WithConfigs(string set, string slot, string stockItem, string module, string setNumber, bool enabled)
+                {
+                    var item = new CustomItem(set + slot + module, stockItem);
+                    ItemManager.Instance.AddItem(item);
+                    return item;
+                }
+            }
         }
     }
 }
