@@ -23,14 +23,10 @@ namespace BepInEx
     public class BepInPlugin : Attribute
     {
         public string GUID { get; }
-        public string Name { get; }
-        public string Version { get; }
 
         public BepInPlugin(string GUID, string Name, string Version)
         {
             this.GUID = GUID;
-            this.Name = Name;
-            this.Version = Version;
         }
     }
 
@@ -43,12 +39,10 @@ namespace BepInEx
         }
 
         public string DependencyGUID { get; }
-        public DependencyFlags Flags { get; }
 
         public BepInDependency(string DependencyGUID, DependencyFlags Flags = DependencyFlags.HardDependency)
         {
             this.DependencyGUID = DependencyGUID;
-            this.Flags = Flags;
         }
     }
 }

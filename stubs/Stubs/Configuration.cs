@@ -42,7 +42,7 @@ namespace BepInEx.Configuration
             var value = values.TryGetValue((section, key), out var text)
                 ? (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture)
                 : defaultValue;
-            var entry = new ConfigEntry<T>(this, section, key, configDescription, value);
+            var entry = new ConfigEntry<T>(this, section, key, value);
             entries[(section, key)] = entry;
             Save(section, key, value);
             return entry;
@@ -70,15 +70,12 @@ namespace BepInEx.Configuration
         private readonly string key;
         private T value;
 
-        public ConfigDescription Description { get; }
-
-        internal ConfigEntry(ConfigFile file, string section, string key, ConfigDescription description, T value)
+        internal ConfigEntry(ConfigFile file, string section, string key, T value)
         {
             this.file = file;
             this.section = section;
             this.key = key;
             this.value = value;
-            Description = description;
         }
 
         public T Value
@@ -92,15 +89,11 @@ namespace BepInEx.Configuration
         }
     }
 
+    /// <summary>What a configuration manager shows of an entry; nothing here reads it.</summary>
     public class ConfigDescription
     {
-        public string Description { get; }
-        public object[] Tags { get; }
-
         public ConfigDescription(string description, object acceptableValues, params object[] tags)
         {
-            Description = description;
-            Tags = tags;
         }
     }
 }

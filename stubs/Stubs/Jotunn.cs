@@ -37,13 +37,8 @@ namespace Jotunn.Utils
     [AttributeUsage(AttributeTargets.Class)]
     public class NetworkCompatibilityAttribute : Attribute
     {
-        public CompatibilityLevel EnforceModOnClients { get; }
-        public VersionStrictness EnforceSameVersion { get; }
-
         public NetworkCompatibilityAttribute(CompatibilityLevel enforceModOnClients, VersionStrictness enforceSameVersion)
         {
-            EnforceModOnClients = enforceModOnClients;
-            EnforceSameVersion = enforceSameVersion;
         }
     }
 }
