@@ -167,7 +167,7 @@ namespace ValEx
 
                     new BuildPiece().WithConfigs("Glass Floor", "wood_floor", "Glass", "Hammer", "", "icon_glasswoodfloor", "piece_workbench", "Glass_VE", 2, 0, true);
                     new BuildPiece().WithConfigs("Glass Floor 1x1", "wood_floor_1x1", "Glass", "Hammer", "", "icon_glasswoodfloor1x1", "piece_workbench", "Glass_VE", 2, 0, true);
-                    new BuildPiece().WithConfigs("Glass Floor 2x2", "stone_floor_2x2", "Glass", "Hammer", "", "icon_glasswoodfloor", "piece_workbench", "Glass_VE", 2, 0, true);
+                    new BuildPiece().WithConfigs("Glass Floor 2x2", "stone_floor_2x2", "Glass", "Hammer", "", "icon_glasswoodfloor2x2", "piece_workbench", "Glass_VE", 2, 0, true);
                     new BuildPiece().WithConfigs("Glass Gate", "wood_gate", "Glass", "Hammer", "", "icon_glassgate", "piece_workbench", "Glass_VE", 2, 0, true);
                     new BuildPiece().WithConfigs("Glass Stair", "wood_stair", "Glass", "Hammer", "", "icon_glassstepstairs", "piece_workbench", "Glass_VE", 2, 0, true);
                     new BuildPiece().WithConfigs("Glass Step Ladder", "wood_stepladder", "Glass", "Hammer", "", "icon_glassstepladder", "piece_workbench", "Glass_VE", 2, 0, true);

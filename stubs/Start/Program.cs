@@ -60,7 +60,7 @@ foreach (var piece in PieceManager.Instance.Pieces)
     var config = piece.Config;
     Console.WriteLine($"Piece {piece.Name} from {piece.BaseName}: {config.PieceTable}, {config.Category}, {config.CraftingStation}, "
         + string.Join(", ", config.Requirements.Select(r => $"{r.Amount} {r.Item}"))
-        + (config.Icon != null ? ", icon found" : ", no icon"));
+        + (config.Icon != null ? $", icon {config.Icon.name}" : ", no icon"));
 }
 Console.WriteLine($"Items: {ItemManager.Instance.Items.Count}, pieces: {PieceManager.Instance.Pieces.Count}");
 Console.WriteLine($"Portal activation range: {portal.m_activationRange}");

@@ -76,11 +76,12 @@ namespace ValEx.Tests
         }
 
         [Fact]
-        public void GlassPiecesTakeTheirIconsFromEitherBundleAndGoWithTheGlassSwitch()
+        public void GlassPiecesTakeIconsOfTheirOwnFromEitherBundleAndGoWithTheGlassSwitch()
         {
             var pieces = Start().Where(line => line.StartsWith("Piece ")).ToArray();
             Assert.Equal(41, pieces.Length);
-            Assert.All(pieces, piece => Assert.EndsWith(": Hammer, Glass, piece_workbench, 2 Glass_VE, icon found", piece));
+            Assert.All(pieces, piece => Assert.Contains(": Hammer, Glass, piece_workbench, 2 Glass_VE, icon icon_glass", piece));
+            Assert.Equal(pieces.Length, pieces.Select(piece => piece.Substring(piece.LastIndexOf(", icon "))).Distinct().Count());
             Assert.Contains(pieces, piece => piece.StartsWith("Piece Glass Wall 4x2 from stone_wall_4x2:"));
             Assert.Contains(pieces, piece => piece.StartsWith("Piece Glass Floor from wood_floor:"));
 
