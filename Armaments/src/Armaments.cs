@@ -127,23 +127,23 @@ namespace ValEx
                 "ArmorBronzeLegs"
             };
 
-            // SZ zero-pads the set number to two digits so config sections sort in tier order. For
+            // SetNumber zero-pads the set number to two digits so sections sort in tier order. For
             // example, x = 0 gives "01_Wood" and x = 16 gives "17_Flamyr". The padding only covers
             // up to 99 sets.
             for (int x = 0; x < SetName.Count; x++)
             {
-                string SZ;
+                string SetNumber;
                 if ((x + 1) < 10)
                 {
-                    SZ = string.Format("0{0}", x + 1);
+                    SetNumber = string.Format("0{0}", x + 1);
                 }
                 else
                 {
-                    SZ = string.Format("{0}", x + 1);
+                    SetNumber = string.Format("{0}", x + 1);
                 }
                 // ContentEnabled is shared and rebound on every pass, so after the loop it holds
                 // only the last set's entry.
-                ContentEnabled = API.New.ConfigBind<bool>($"{SZ}_{SetName[x]}", "Generate Armor Set", false,
+                ContentEnabled = API.New.ConfigBind<bool>($"{SetNumber}_{SetName[x]}", "Generate Armor Set", false,
                     "", true, false, "Armor");
                 // The master switch assigns the entry's value rather than only its default. A set
                 // that a user turned off is switched back on while the master switch is on.
@@ -155,20 +155,20 @@ namespace ValEx
                     // therefore shows no per-piece entries at all.
                     for (int y = 0; y < SlotName.Count; y++)
                     {
-                        // SY is formatted the same way as SZ but nothing reads it. The piece
+                        // SlotNumber is formatted like SetNumber but nothing reads it. The piece
                         // sections use the slot name instead, for example "01_Wood.Helmet".
-                        string SY;
+                        string SlotNumber;
                         if ((y + 1) < 10)
                         {
-                            SY = string.Format("0{0}", y + 1);
+                            SlotNumber = string.Format("0{0}", y + 1);
                         }
                         else
                         {
-                            SY = string.Format("{0}", y + 1);
+                            SlotNumber = string.Format("{0}", y + 1);
                         }
                         // The section name nests under the set's section through a dot, so each
                         // piece's switch sits next to its set in the config.
-                        FeatureEnabled = API.New.ConfigBind<bool>($"{SZ}_{SetName[x]}.{SlotName[y]}", "Generate Armor", false,
+                        FeatureEnabled = API.New.ConfigBind<bool>($"{SetNumber}_{SetName[x]}.{SlotName[y]}", "Generate Armor", false,
                             "", true, false, "Armor");
                         // The master switch overrides each piece switch in the same way it
                         // overrides the set switch.
@@ -200,7 +200,7 @@ namespace ValEx
                             // The result is not used afterwards. Building the item with
                             // WithConfigs is what creates and registers it.
                             var armor = new API.New.Armor()
-                                 .WithConfigs(SetName[x], SlotName[y], PieceName[y], Module, SZ, true);
+                                 .WithConfigs(SetName[x], SlotName[y], PieceName[y], Module, SetNumber, true);
                         }
                     }
                 }
@@ -270,19 +270,19 @@ namespace ValEx
 
             for (int x = 0; x < SetName.Count; x++)
             {
-                string SZ;
+                string SetNumber;
                 if ((x + 1) < 10)
                 {
-                    SZ = string.Format("0{0}", x + 1);
+                    SetNumber = string.Format("0{0}", x + 1);
                 }
                 else
                 {
-                    SZ = string.Format("{0}", x + 1);
+                    SetNumber = string.Format("{0}", x + 1);
                 }
                 // The section names are the same as the armour ones, such as "01_Wood", but they
                 // are bound under a different category. The keys also differ ("Generate Set
                 // Configs" versus "Generate Armor Set"), so the two entries do not collide.
-                ContentEnabled = API.New.ConfigBind<bool>($"{SZ}_{SetName[x]}", "Generate Set Configs", false,
+                ContentEnabled = API.New.ConfigBind<bool>($"{SetNumber}_{SetName[x]}", "Generate Set Configs", false,
                     "", true, false, "Weapon");
                 // The master weapon switch forces the stored value on, just as the armour master
                 // does.
@@ -292,18 +292,18 @@ namespace ValEx
                 {
                     for (int y = 0; y < SlotName.Count; y++)
                     {
-                        string SY;
+                        string SlotNumber;
                         if ((y + 1) < 10)
                         {
-                            SY = string.Format("0{0}", y + 1);
+                            SlotNumber = string.Format("0{0}", y + 1);
                         }
                         else
                         {
-                            SY = string.Format("{0}", y + 1);
+                            SlotNumber = string.Format("{0}", y + 1);
                         }
                         // Each piece entry's key differs from the armour piece key, so the same
                         // section can also hold an armour slot of the same name.
-                        FeatureEnabled = API.New.ConfigBind<bool>($"{SZ}_{SetName[x]}.{SlotName[y]}", "Generate Weapon Configs", false,
+                        FeatureEnabled = API.New.ConfigBind<bool>($"{SetNumber}_{SetName[x]}.{SlotName[y]}", "Generate Weapon Configs", false,
                             "", true, false, "Weapon");
                         if (AllWeaponsPregen.Value) { FeatureEnabled.Value = true; }
 
@@ -348,7 +348,7 @@ namespace ValEx
                                 PieceName = new List<string> { "AtgeirBlackmetal", "BowDraugrFang", "Club", "KnifeBlackMetal", "MaceNeedle", "SledgeIron", "SpearElderbark", "SwordBlackmetal", "ShieldBlackmetal", "ShieldSerpentscale", "AxeBlackMetal", "PickaxeIron" }; }
 
                             var armor = new API.New.Weapon()
-                                .WithConfigs(SetName[x], SlotName[y], PieceName[y], Module, SZ, true);
+                                .WithConfigs(SetName[x], SlotName[y], PieceName[y], Module, SetNumber, true);
                         }
                     }
                 }
@@ -418,34 +418,34 @@ namespace ValEx
 
             for (int x = 0; x < SetName.Count; x++)
             {
-                string SZ;
+                string SetNumber;
                 if ((x + 1) < 10)
                 {
-                    SZ = string.Format("0{0}", x + 1);
+                    SetNumber = string.Format("0{0}", x + 1);
                 }
                 else
                 {
-                    SZ = string.Format("{0}", x + 1);
+                    SetNumber = string.Format("{0}", x + 1);
                 }
                 // The "Weapon" category and the names match those in WeaponContents, so both bind
                 // to the same stored entry.
-                ContentEnabled = API.New.ConfigBind<bool>($"{SZ}_{SetName[x]}", "Generate Set Configs", AllWeaponsPregen.Value,
+                ContentEnabled = API.New.ConfigBind<bool>($"{SetNumber}_{SetName[x]}", "Generate Set Configs", AllWeaponsPregen.Value,
                     "", true, false, "Weapon");
 
                 if (ContentEnabled.Value == true)
                 {
                     for (int y = 0; y < SlotName.Count; y++)
                     {
-                        string SY;
+                        string SlotNumber;
                         if ((y + 1) < 10)
                         {
-                            SY = string.Format("0{0}", y + 1);
+                            SlotNumber = string.Format("0{0}", y + 1);
                         }
                         else
                         {
-                            SY = string.Format("{0}", y + 1);
+                            SlotNumber = string.Format("{0}", y + 1);
                         }
-                        FeatureEnabled = API.New.ConfigBind<bool>($"{SZ}_{SetName[x]}.{SlotName[y]}", "Generate Weapon Configs", AllWeaponsPregen.Value,
+                        FeatureEnabled = API.New.ConfigBind<bool>($"{SetNumber}_{SetName[x]}.{SlotName[y]}", "Generate Weapon Configs", AllWeaponsPregen.Value,
                             "", true, false, "Weapon");
 
                         if (FeatureEnabled.Value == true)
@@ -485,7 +485,7 @@ namespace ValEx
                             if (x == 16) {
                                 PieceName = new List<string> { "AtgeirBlackmetal", "BowDraugrFang", "Club", "KnifeBlackMetal", "MaceNeedle", "SledgeIron", "SpearElderbark", "SwordBlackmetal", "ShieldBlackmetal", "ShieldSerpentscale", "AxeBlackMetal", "PickaxeIron" }; }
                             var armor = new API.New.Weapon()
-                                .WithConfigs(SetName[x], SlotName[y], PieceName[y], Module, SZ, true);
+                                .WithConfigs(SetName[x], SlotName[y], PieceName[y], Module, SetNumber, true);
                         }
                     }
                 }
