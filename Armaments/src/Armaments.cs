@@ -197,9 +197,8 @@ namespace ValEx
                             if (x == 14) { PieceName = new List<string> { "HelmetDrake", "BeltStrength", "CapeWolf", "ArmorWolfChest", "ArmorWolfLegs" }; }
                             if (x == 15) { PieceName = new List<string> { "HelmetPadded", "BeltStrength", "CapeWolf", "ArmorPaddedCuirass", "ArmorPaddedGreaves" }; }
                             if (x == 16) { PieceName = new List<string> { "HelmetPadded", "BeltStrength", "CapeWolf", "ArmorPaddedCuirass", "ArmorPaddedGreaves" }; }
-                            // The result is not used afterwards. Building the item with
-                            // WithConfigs is what creates and registers it.
-                            var armor = new API.New.Armor()
+                            // Building the item with WithConfigs is what creates and registers it.
+                            new API.New.Armor()
                                  .WithConfigs(SetName[x], SlotName[y], PieceName[y], Module, SetNumber, true);
                         }
                     }
@@ -347,7 +346,7 @@ namespace ValEx
                             if (x == 16) {
                                 PieceName = new List<string> { "AtgeirBlackmetal", "BowDraugrFang", "Club", "KnifeBlackMetal", "MaceNeedle", "SledgeIron", "SpearElderbark", "SwordBlackmetal", "ShieldBlackmetal", "ShieldSerpentscale", "AxeBlackMetal", "PickaxeIron" }; }
 
-                            var armor = new API.New.Weapon()
+                            new API.New.Weapon()
                                 .WithConfigs(SetName[x], SlotName[y], PieceName[y], Module, SetNumber, true);
                         }
                     }
@@ -484,7 +483,7 @@ namespace ValEx
                                 PieceName = new List<string> { "AtgeirBlackmetal", "BowDraugrFang", "Club", "KnifeBlackMetal", "MaceNeedle", "SledgeIron", "SpearElderbark", "SwordBlackmetal", "ShieldBlackmetal", "ShieldSerpentscale", "AxeBlackMetal", "PickaxeIron" }; }
                             if (x == 16) {
                                 PieceName = new List<string> { "AtgeirBlackmetal", "BowDraugrFang", "Club", "KnifeBlackMetal", "MaceNeedle", "SledgeIron", "SpearElderbark", "SwordBlackmetal", "ShieldBlackmetal", "ShieldSerpentscale", "AxeBlackMetal", "PickaxeIron" }; }
-                            var armor = new API.New.Weapon()
+                            new API.New.Weapon()
                                 .WithConfigs(SetName[x], SlotName[y], PieceName[y], Module, SetNumber, true);
                         }
                     }
